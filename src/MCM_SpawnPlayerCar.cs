@@ -142,7 +142,14 @@ public class MCM_SpawnPlayerCar : Photon.MonoBehaviour
         selectedCarPref = PlayerPrefs.GetInt("selectedCarPref");
         selectedCarIndex = selectedCarPref;
 
-        SpawnToStart();
+        if (devSpawnPointBool)
+        {
+            SpawnToStart_Development();
+        }
+        else
+        {
+            SpawnToStart();
+        }
     }
 
     private void SpawnToStart_Development()
