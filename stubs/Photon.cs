@@ -69,7 +69,8 @@ public static class PhotonNetwork
     public static PhotonPlayer[] otherPlayers = new PhotonPlayer[0];
 
     static int lastViewID;
-    internal static readonly List<(int viewID, string methodName, object[] parameters)> bufferedRPCs = new List<(int, string, object[])>();
+    // What the server keeps for copies made later; the host can read what was sent.
+    public static readonly List<(int viewID, string methodName, object[] parameters)> bufferedRPCs = new List<(int, string, object[])>();
 
     // The host's side: connects and joins the room, as the lobby would.
     public static void ConnectAndJoinRoom(string roomName, string localPlayerName, params string[] otherPlayerNames)

@@ -11,4 +11,17 @@ public abstract class EngineTest
         EngineHost.Reset();
         MCM_SpawnPlayerCar.canResetCar = true;
     }
+
+    // The race scene of the example; online, after joining a room as the lobby would.
+    protected static MCM_SpawnPlayerCar Race(string mode, string sceneName = "MCM_Scene2Game", int carIndex = 5)
+    {
+        if (mode == "MultiPlayer")
+            RaceScene.JoinRoom();
+        return RaceScene.Build(mode, sceneName, carIndex);
+    }
+
+    protected static GameObject PlayerCar()
+    {
+        return Object.FindObjectOfType<RCC_Camera>().playerCar;
+    }
 }
