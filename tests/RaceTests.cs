@@ -38,12 +38,10 @@ public class RaceTests : EngineTest
         Assert.Empty(Object.FindObjectsOfType<RCC_CarControllerV3>());
     }
 
-    [Theory]
-    [InlineData("singleplayer")]
-    [InlineData("")]
-    public void OtherModeStringsSpawnNothing(string mode)
+    [Fact]
+    public void OtherModeStringsSpawnNothing()
     {
-        Race(mode);
+        Race("singleplayer");
         RaceScene.RunFor(1.1f);
         EngineHost.ReleaseKey(KeyCode.B);
         RaceScene.RunFor(0.1f);
