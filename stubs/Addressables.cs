@@ -63,12 +63,10 @@ namespace UnityEngine.AddressableAssets
         }
 
         // Only objects made by InstantiateAsync are released, and so destroyed.
-        public static bool ReleaseInstance(GameObject instance)
+        public static void ReleaseInstance(GameObject instance)
         {
-            if (!instances.Remove(instance))
-                return false;
-            Object.Destroy(instance);
-            return true;
+            if (instances.Remove(instance))
+                Object.Destroy(instance);
         }
 
         static AsyncOperationHandle<T> Start<T>(Func<T> work)

@@ -72,9 +72,7 @@ public class ColourTests : EngineTest
         Assert.True(sent > 0);
 
         // Another player's copy, made after the colour was sent.
-        GameObject copy = Addressables.prefabs["05 Car 6"]();
-        copy.GetComponent<PhotonView>().viewID = car.GetComponent<PhotonView>().viewID;
-        copy.SetActive(true);
+        GameObject copy = CopyOf(car);
         RaceScene.RunFor(0.2f);
 
         Assert.Equal(new Color(0.1f, 0.2f, 0.3f), BodyColor(copy));

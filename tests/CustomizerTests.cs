@@ -1,5 +1,4 @@
 using UnityEngine;
-using UnityEngine.AddressableAssets;
 using UnityEngine.UI;
 using Xunit;
 
@@ -145,16 +144,11 @@ public class CustomizerTests : EngineTest
         Race("MultiPlayer");
         RCC_CustomizerExample customizer = Customizer();
         RaceScene.RunFor(0.1f);
-        int viewID = customizer.car.GetComponent<PhotonView>().viewID;
-        GameObject copy = Addressables.prefabs["05 Car 6"]();
-        copy.GetComponent<PhotonView>().viewID = viewID;
-        copy.SetActive(true);
+        GameObject copy = CopyOf(customizer.car.gameObject);
 
         PlayerPrefs.SetInt("WheelsSliderValuePrefs", 2);
         customizer.ExitCustomizationMode();
-        GameObject later = Addressables.prefabs["05 Car 6"]();
-        later.GetComponent<PhotonView>().viewID = viewID;
-        later.SetActive(true);
+        GameObject later = CopyOf(customizer.car.gameObject);
         RaceScene.RunFor(0.1f);
 
         Assert.Same(Wheel(2), customizer.car.wheelModel);

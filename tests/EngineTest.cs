@@ -24,4 +24,13 @@ public abstract class EngineTest
     {
         return Object.FindObjectOfType<RCC_Camera>().playerCar;
     }
+
+    // Another player's copy of a networked car: the same prefab and view id, not mine.
+    protected static GameObject CopyOf(GameObject car)
+    {
+        GameObject copy = UnityEngine.AddressableAssets.Addressables.prefabs[car.name]();
+        copy.GetComponent<PhotonView>().viewID = car.GetComponent<PhotonView>().viewID;
+        copy.SetActive(true);
+        return copy;
+    }
 }
