@@ -205,6 +205,12 @@ public class MCM_SpawnPlayerCar : Photon.MonoBehaviour
             // room.
             multiplayerCar = PhotonNetwork.Instantiate(playerCarNames[selectedCarIndex], spawnPointDev.position, spawnPointDev.rotation, 0);
 
+            // Outside a room no car is made.
+            if (multiplayerCar == null)
+            {
+                return;
+            }
+
             multiplayerCar.GetComponent<RCC_CarControllerV3>().canControl = true;
 
             // set car tag
@@ -308,8 +314,8 @@ public class MCM_SpawnPlayerCar : Photon.MonoBehaviour
             // determine which scene the player is in
             if (sceneName == "MCM_Scene1Game")
             {
-                // Only these three scene names create a car here. The lines after the chain use
-                // multiplayerCar as if one was made.
+                // Only these three scene names create a car here, and only in a room. Without a
+                // car, the lines after the chain are skipped.
                 multiplayerCar = PhotonNetwork.Instantiate(playerCarNames[selectedCarIndex], new Vector3(Random.Range(-930.0f, -600.0f), 0.2f, Random.Range(-2.0f, -197.0f)), Quaternion.Euler(new Vector3(0.0f, 90.0f, 0.0f)), 0);
             }
             else if (sceneName == "MCM_Scene2Game")
@@ -319,6 +325,11 @@ public class MCM_SpawnPlayerCar : Photon.MonoBehaviour
             else if (sceneName == "MCM_Scene3Game")
             {
                 multiplayerCar = PhotonNetwork.Instantiate(playerCarNames[selectedCarIndex], new Vector3(Random.Range(529f, 612.0f), 0.2f, Random.Range(-3.2f, 2.82f)), Quaternion.Euler(new Vector3(0.0f, -90.0f, 0.0f)), 0);
+            }
+
+            if (multiplayerCar == null)
+            {
+                return;
             }
 
             multiplayerCar.GetComponent<RCC_CarControllerV3>().canControl = true;

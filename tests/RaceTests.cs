@@ -1,3 +1,4 @@
+using System.IO;
 using UnityEngine;
 using UnityEngine.SceneManagement;
 using Xunit;
@@ -28,14 +29,27 @@ public class RaceTests : EngineTest
         Assert.Single(Object.FindObjectsOfType<RCC_CarControllerV3>());
     }
 
-    [Fact]
-    public void OnlineWithoutAConnectionLoadsTheLobby()
+    // Without a car nothing is set up, and nothing throws.
+    [Theory]
+    [InlineData(false, false, "MCM_Scene2Game", "MCM_Lobby")]
+    [InlineData(false, true, "MCM_Scene2Game", "MCM_Lobby")]
+    [InlineData(true, false, "MCM_Scene2Game_Low", "MCM_Scene2Game_Low")]
+    public void OnlineWithoutAConnectionLoadsTheLobbyAndOtherScenesSpawnNothing(bool inRoom, bool devSpawnPoint, string sceneName, string sceneAfter)
     {
-        RaceScene.Build("MultiPlayer", "MCM_Scene2Game", 5);
+        if (inRoom)
+            RaceScene.JoinRoom();
+        TextWriter error = System.Console.Error;
+        StringWriter log = new StringWriter();
+        System.Console.SetError(log);
+        MCM_SpawnPlayerCar spawn = RaceScene.Build("MultiPlayer", sceneName, 5);
+        spawn.spawnPointDev = new GameObject("Dev Spawn Point").transform;
+        spawn.devSpawnPointBool = devSpawnPoint;
         RaceScene.RunFor(0.1f);
+        System.Console.SetError(error);
 
-        Assert.Equal("MCM_Lobby", SceneManager.GetActiveScene().name);
+        Assert.Equal(sceneAfter, SceneManager.GetActiveScene().name);
         Assert.Empty(Object.FindObjectsOfType<RCC_CarControllerV3>());
+        Assert.DoesNotContain("Exception", log.ToString());
     }
 
     [Fact]
