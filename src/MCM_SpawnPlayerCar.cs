@@ -167,6 +167,7 @@ public class MCM_SpawnPlayerCar : Photon.MonoBehaviour
                 Addressables.InstantiateAsync(playerCarNames[selectedCarIndex]).Completed += op =>
                 {
                     singlePlayerCar = op.Result;
+                    Addressables.Release(op1); // the instance holds the asset now
 
                     // set spawn point for car
                     singlePlayerCar.transform.position = spawnPointDev.position;
@@ -272,6 +273,7 @@ public class MCM_SpawnPlayerCar : Photon.MonoBehaviour
                 Addressables.InstantiateAsync(playerCarNames[selectedCarIndex]).Completed += op =>
                 {
                     singlePlayerCar = op.Result;
+                    Addressables.Release(op1); // the instance holds the asset now
 
                     // set spawn point for car
                     singlePlayerCar.transform.position = singleCarTransformPosition;
@@ -422,6 +424,7 @@ public class MCM_SpawnPlayerCar : Photon.MonoBehaviour
                 Addressables.InstantiateAsync(playerCarNames[selectedCarIndex]).Completed += op =>
                 {
                     singlePlayerCar = op.Result;
+                    Addressables.Release(op1); // the instance holds the asset now
 
                     // set spawn point for car
                     singlePlayerCar.transform.position = singleCarTransformPosition;

@@ -69,6 +69,12 @@ namespace UnityEngine.AddressableAssets
                 Object.Destroy(instance);
         }
 
+        // Frees what the load made.
+        public static void Release<T>(AsyncOperationHandle<T> handle)
+        {
+            Object.Destroy(handle.Result as Object);
+        }
+
         static AsyncOperationHandle<T> Start<T>(Func<T> work)
         {
             AsyncOperationHandle<T> handle = new AsyncOperationHandle<T>(work);
