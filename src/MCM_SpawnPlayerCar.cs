@@ -18,8 +18,8 @@ public class MCM_SpawnPlayerCar : Photon.MonoBehaviour
 {
     /// <summary>
     /// Static, so one flag is shared by every instance and keeps its value across scene loads. Each
-    /// spawn clears it, and CanResetCar sets it again every 2 s, so at most one reset goes through
-    /// per 2 s window.
+    /// reset and each spawn clears it, and CanResetCar sets it again every 2 s, so at most one reset
+    /// goes through per 2 s window.
     /// </summary>
     public static bool canResetCar = true;
 
@@ -493,6 +493,8 @@ public class MCM_SpawnPlayerCar : Photon.MonoBehaviour
         // Both release and respawn are skipped while a reset is cooling down.
         if (canResetCar)
         {
+            canResetCar = false;
+
             if (single_Multi_Pref == "SinglePlayer")
             {
                 // ReleaseInstance applies only to objects created by
@@ -518,6 +520,8 @@ public class MCM_SpawnPlayerCar : Photon.MonoBehaviour
     {
         if (canResetCar)
         {
+            canResetCar = false;
+
             if (single_Multi_Pref == "SinglePlayer")
             {
                 Addressables.ReleaseInstance(singlePlayerCar);
