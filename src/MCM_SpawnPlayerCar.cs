@@ -194,7 +194,7 @@ public class MCM_SpawnPlayerCar : Photon.MonoBehaviour
 
                     if (FindObjectOfType<RCC_CustomizerExample>())
                     {
-                        FindObjectOfType<RCC_CustomizerExample>().car = singlePlayerCar.GetComponent<RCC_CarControllerV3>(); ;
+                        FindObjectOfType<RCC_CustomizerExample>().car = singlePlayerCar.GetComponent<RCC_CarControllerV3>();
                         FindObjectOfType<RCC_CustomizerExample>().CheckUIs();
                     }
                 };
@@ -232,7 +232,7 @@ public class MCM_SpawnPlayerCar : Photon.MonoBehaviour
 
             if (FindObjectOfType<RCC_CustomizerExample>())
             {
-                FindObjectOfType<RCC_CustomizerExample>().car = multiplayerCar.GetComponent<RCC_CarControllerV3>(); ;
+                FindObjectOfType<RCC_CustomizerExample>().car = multiplayerCar.GetComponent<RCC_CarControllerV3>();
                 FindObjectOfType<RCC_CustomizerExample>().CheckUIs();
             }
         }
@@ -305,7 +305,7 @@ public class MCM_SpawnPlayerCar : Photon.MonoBehaviour
 
                     if (FindObjectOfType<RCC_CustomizerExample>())
                     {
-                        FindObjectOfType<RCC_CustomizerExample>().car = singlePlayerCar.GetComponent<RCC_CarControllerV3>(); ;
+                        FindObjectOfType<RCC_CustomizerExample>().car = singlePlayerCar.GetComponent<RCC_CarControllerV3>();
                         FindObjectOfType<RCC_CustomizerExample>().CheckUIs();
                     }
                 };
@@ -354,7 +354,7 @@ public class MCM_SpawnPlayerCar : Photon.MonoBehaviour
 
             if (FindObjectOfType<RCC_CustomizerExample>())
             {
-                FindObjectOfType<RCC_CustomizerExample>().car = multiplayerCar.GetComponent<RCC_CarControllerV3>(); ;
+                FindObjectOfType<RCC_CustomizerExample>().car = multiplayerCar.GetComponent<RCC_CarControllerV3>();
                 FindObjectOfType<RCC_CustomizerExample>().CheckUIs();
             }
         }
@@ -451,7 +451,7 @@ public class MCM_SpawnPlayerCar : Photon.MonoBehaviour
 
                     if (FindObjectOfType<RCC_CustomizerExample>())
                     {
-                        FindObjectOfType<RCC_CustomizerExample>().car = singlePlayerCar.GetComponent<RCC_CarControllerV3>(); ;
+                        FindObjectOfType<RCC_CustomizerExample>().car = singlePlayerCar.GetComponent<RCC_CarControllerV3>();
                         FindObjectOfType<RCC_CustomizerExample>().CheckUIs();
                     }
                 };
@@ -481,7 +481,7 @@ public class MCM_SpawnPlayerCar : Photon.MonoBehaviour
 
             if (FindObjectOfType<RCC_CustomizerExample>())
             {
-                FindObjectOfType<RCC_CustomizerExample>().car = multiplayerCar.GetComponent<RCC_CarControllerV3>(); ;
+                FindObjectOfType<RCC_CustomizerExample>().car = multiplayerCar.GetComponent<RCC_CarControllerV3>();
                 FindObjectOfType<RCC_CustomizerExample>().CheckUIs();
             }
         }
