@@ -282,11 +282,6 @@ public class MCM_SpawnPlayerCar : Photon.MonoBehaviour
                     // set car tag
                     singlePlayerCar.tag = "Player";
 
-                    // to restart the car after crash or rollover, you need to call ReSpawnInPlace() and create a button that calls it for single player;
-                    // this must be here so the car respawns only when the player presses the R key;
-                    // setting LoadAssetAsync prevents it from spawning a car upon calling this function.
-                    canResetCar = false;
-
                     singlePlayerCar.GetComponent<RCC_CarControllerV3>().canControl = true;
 
                     // to restart the car after crash or rollover, you need to call ReSpawnInPlace() and create a button that calls it for single player;
